@@ -1,0 +1,49 @@
+using UnityEngine;
+using System.Collections;
+
+public class landing : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+		StartCoroutine(wait(15f));	
+	}
+
+	IEnumerator wait(float sec)
+	{
+		yield return new WaitForSeconds(sec);
+		transform.audio.Stop();
+	}
+
+}
+public class moregamesBtn : MonoBehaviour {
+
+	GameObject count;
+	GUIText countext;
+	GUITexture notification;
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetMouseButtonDown(0) && !IntegerAdsManager.Instance.IsMoreGamesShowing)
+		{
+			downFun();
+		}
+	}
+
+	void downFun()
+	{
+		if (guiTexture.HitTest(Input.mousePosition))
+		{
+			IntegerAdsManager.Instance.ShowMoreGames() ;
+			
+		}
+	}
+
+	
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class planetakeoffsound : MonoBehaviour
+{
+	void Start()
+	{
+	}
+
+	void Update()
+	{
+	}
+}
