@@ -44,6 +44,7 @@ public class changetexture : MonoBehaviour
 		gear.guiTexture.pixelInset = new Rect(Gearbackground.guiTexture.pixelInset.width/2, Gearbackground.guiTexture.pixelInset.height/1.5f,(Screen.width/20), (Screen.width/20));
 		
 		swipegear = false;
+		isright = false;
 		park = false;
 		isMiddle =true;
 	}

@@ -4,7 +4,7 @@ public class levels : MonoBehaviour {
 	int levelcompletecheck1;
 	// Use this for initialization
 	void Start () {
-	
+		levelcompletecheck1 = PlayerPrefs.GetInt("levelcompletecheck1");
 	}
 	
 	// Update is called once per frame

@@ -11,7 +11,7 @@ public class mute : MonoBehaviour {
 	void OnMouseDown() {
 		print("OnMouseDown");
 		
-		if(PlayerPrefs.GetString("muteonabt")=="false")
+		if(PlayerPrefs.GetString("muteonabt")!="true")
 		{
 			mute1=true;
 			AudioListener.volume = 0f;

@@ -79,7 +79,7 @@ public class pausescreen : MonoBehaviour {
                     JControlledCar.camview = 5;
 					
 					Application.LoadLevel(Application.loadedLevel);
-                    newsmoothfollow.showbtns = false;
+                    smooth.showbtns = false;
 					Time.timeScale=1;
                     if (!mute.mute1)
                     {
@@ -119,7 +119,7 @@ public class pausescreen : MonoBehaviour {
             {
                 AudioListener.volume = 0;
             }
-            newsmoothfollow.showbtns = true;
+            smooth.showbtns = true;
 			
 		}
 		if(homeBtn.GetScreenRect().Contains(position)){

@@ -15,6 +15,7 @@ public class smooth : MonoBehaviour
 	Quaternion driverot ;
 	
 	public static bool isnotReset = true;
+	public static bool showbtns;
 	public static float startTime ;			// never change
 	public static float restSeconds;		// Changes
 	public static int roundedRestSeconds;	// Changes
@@ -34,9 +35,15 @@ public class smooth : MonoBehaviour
 	}
 	IEnumerator wait(float sec) {
 		smooth1 = 1.2f;
+		showbtns = false;
 		yield return new WaitForSeconds(sec);
 		smooth1=6.0f;
-		
+		showbtns = true;
+	}
+
+	void Update ()
+	{
+		multitouch.controls.SetActive(showbtns);
 	}
 
 	void FixedUpdate ()
