@@ -411,30 +411,32 @@ namespace UnityEngine
 			bool mouseUp = wasHeld && !Input.mouseHeld;
 			wasHeld = Input.mouseHeld;
 			drawn.Clear();
-			foreach (MonoBehaviour b in Behaviours())
+			// the behaviours of this frame: one added during it starts in the next
+			List<MonoBehaviour> all = Behaviours();
+			foreach (MonoBehaviour b in all)
 				if (!b.awoken && b.gameObject.activeInHierarchy)
 				{
 					b.awoken = true;
 					Call(b, "Awake");
 				}
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in all)
 				if (!b.started && b.gameObject.activeInHierarchy)
 				{
 					b.started = true;
 					Call(b, "Start");
 				}
-			CallAll("FixedUpdate");
+			CallAll(all, "FixedUpdate");
 			Contacts();
 			RaycastHit hit;
 			if (Input.mouseDown && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.MaxValue))
 				Send(pressed = hit.collider.gameObject, "OnMouseDown");
 			if (mouseUp && pressed != null)
 				Send(pressed, "OnMouseUp");
-			CallAll("Update");
+			CallAll(all, "Update");
 			foreach (var r in routines.ToArray())
 				if (Time.time >= r.until && routines.Remove(r))
 					Resume(r.routine);
-			CallAll("OnGUI");
+			CallAll(all, "OnGUI");
 			if (pending != null)
 				Load(pending);
 		}
@@ -484,9 +486,9 @@ namespace UnityEngine
 			return list;
 		}
 
-		static void CallAll(string method)
+		static void CallAll(List<MonoBehaviour> all, string method)
 		{
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in all)
 				if (b.started && b.gameObject.activeInHierarchy)
 					Call(b, method);
 		}
