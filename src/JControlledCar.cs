@@ -57,13 +57,13 @@ public class JControlledCar : MonoBehaviour
 
 		foreach(GameObject point in points)
 		{
-			if(frontcheck.isfront == point.name)
+			if(frontcheck.reachedpoint == point.name)
 				point.SetActive(false);
 		}
 		dest1move = !points[0].activeInHierarchy;
 		dest2move = !points[1].activeInHierarchy;
 		dest3move = !points[2].activeInHierarchy;
-		if(frontcheck.isfront == "Finaldestination" && dest1move && dest2move && dest3move)
+		if(frontcheck.reachedpoint == "Finaldestination" && dest1move && dest2move && dest3move)
 		{
 			levelcomplete = true;
 			if(PlayerPrefs.GetInt("levelcompletecheck1") <= currentlevel)

@@ -18,8 +18,8 @@ public class changetexture : MonoBehaviour
 	static bool yesornot;
 
 	GameObject Gearbackground;
-	float tempnmxx ;
-	float tempnmyy;
+	float swipex ;
+	float swipey;
 	public static bool isMiddle=true;
 
 	// Use this for initialization
@@ -68,24 +68,24 @@ public class changetexture : MonoBehaviour
 					if(Input.GetTouch(i).phase == TouchPhase.Ended )
 					{
 						pos2 = Input.GetTouch(i).position;
-						tempnmxx = pos1.x - pos2.x;
-						tempnmyy = pos1.y - pos2.y;
-						print("touchdata Ended xx"+(tempnmxx) + " yy "+(tempnmyy));
+						swipex = pos1.x - pos2.x;
+						swipey = pos1.y - pos2.y;
+						print("touchdata Ended xx"+(swipex) + " yy "+(swipey));
 						
-						if((tempnmxx > 10) && isMiddle )
+						if((swipex > 10) && isMiddle )
 						{
 							gear.guiTexture.pixelInset = new Rect(Gearbackground.guiTexture.pixelInset.width/6	, Gearbackground.guiTexture.pixelInset.height/1.5f, (Screen.width/20), (Screen.width/20));
 							isright = true;
 							isMiddle = false;
 						}
-						if((tempnmxx < -10) && isright)
+						if((swipex < -10) && isright)
 						{
 							gear.guiTexture.pixelInset = new Rect(Gearbackground.guiTexture.pixelInset.width /2	, Gearbackground.guiTexture.pixelInset.height /1.5f, (Screen.width/20), (Screen.width/20));
 							isright = false;
 							isMiddle = true;
 						}
 						
-						if((tempnmyy > 10) && isMiddle)
+						if((swipey > 10) && isMiddle)
 						{
 							gear.guiTexture.pixelInset = new Rect(gear.guiTexture.pixelInset.x	, Gearbackground.guiTexture.pixelInset.height/4f, (Screen.width/20), (Screen.width/20));
 							isdown = true;
@@ -93,7 +93,7 @@ public class changetexture : MonoBehaviour
 							swipegear = true;
 							isMiddle = false;
 						}
-						if((tempnmyy <  -10) && !isMiddle && isdown)
+						if((swipey <  -10) && !isMiddle && isdown)
 						{
 							gear.guiTexture.pixelInset = new Rect(gear.guiTexture.pixelInset.x	, Gearbackground.guiTexture.pixelInset.height  /1.5f, (Screen.width/20), (Screen.width/20));
 							isup = true;

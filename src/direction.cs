@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class direction : MonoBehaviour {
-	GameObject Player1;
+	GameObject target;
 	private Texture2D before;
 	private Texture2D after;
 	private Shader shader1 ;
@@ -77,19 +77,19 @@ public class direction : MonoBehaviour {
 
 		if( enabledest1==true && enabledest2==false && enabledest3 ==false || (enabledest1==true && enabledest2==false && enabledest3 ==true)||(enabledest1==true && enabledest2==true && enabledest3 ==false)||enabledest1==true && enabledest2==true && enabledest3 ==true)
 		{
-			Player1 = destination1;
+			target = destination1;
 		}
 		else if(enabledest1==false && enabledest2==true && enabledest3 ==false ||( enabledest1==false && enabledest2==true && enabledest3 ==true)||(enabledest1==false && enabledest2==true && enabledest3 ==true)||(enabledest1==true && enabledest2==true && enabledest3 ==true))
 		{
-			Player1 = destination2;
+			target = destination2;
 		}
 		else if (enabledest1==false && enabledest2==false && enabledest3 ==true || (enabledest1==false && enabledest2==true && enabledest3 ==true)||(enabledest1==true && enabledest2==false && enabledest3 ==true)||(enabledest1==true && enabledest2==true && enabledest3 ==true))
 		{
-			Player1 = destination3;
+			target = destination3;
 		}
 		else if(enabledest1==false && enabledest2==false && enabledest3 ==false)
 		{
-			Player1 = finaldestination;
+			target = finaldestination;
 		}
 
 		SmoothLookAt();
@@ -98,7 +98,7 @@ public class direction : MonoBehaviour {
 	
 	void SmoothLookAt() 
 	{
-		Vector3 relativePos = Player1.transform.position - transform.position;
+		Vector3 relativePos = target.transform.position - transform.position;
 		Quaternion rotation = Quaternion.LookRotation(relativePos,Vector3.up);
 		transform.rotation = Quaternion.Lerp(transform.rotation, rotation, Time.deltaTime * 5);
 	}

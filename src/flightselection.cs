@@ -9,8 +9,8 @@ public class flightselection : MonoBehaviour
 	GUITexture f3;
 	GUITexture f4;
 	GUITexture f5;
-	GameObject flight1;
-	GameObject flight2;
+	GameObject truck1;
+	GameObject truck3;
 	public static string selectedflight;
 
 	// Use this for initialization
@@ -35,11 +35,11 @@ public class flightselection : MonoBehaviour
 		
 		
 		//--------------------trucks--------------
-		flight1 = GameObject.Find("truck1");
-		flight2 =GameObject.Find("truck3");
+		truck1 = GameObject.Find("truck1");
+		truck3 =GameObject.Find("truck3");
 
-		flight1.gameObject.SetActive(true);
-		flight2.gameObject.SetActive(false);
+		truck1.gameObject.SetActive(true);
+		truck3.gameObject.SetActive(false);
 	}
 	
 	// Update is called once per frame
@@ -74,16 +74,16 @@ public class flightselection : MonoBehaviour
 		//------f1------
 		if (f1.GetScreenRect().Contains(position))
 		{
-			flight1.SetActive(true);
-			flight2.SetActive(false);
+			truck1.SetActive(true);
+			truck3.SetActive(false);
 		
 		}
 
 		//------f2-------
 		if (f2.GetScreenRect().Contains(position))
 		{
-			flight1.gameObject.SetActive(false);
-			flight2.gameObject.SetActive(true);
+			truck1.gameObject.SetActive(false);
+			truck3.gameObject.SetActive(true);
 		
 		}
 	

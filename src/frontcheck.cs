@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class frontcheck : MonoBehaviour 
 {
-	public static string isfront;
+	public static string reachedpoint;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		isfront = string.Empty;
+		reachedpoint = string.Empty;
 	}
 	
 	// Update is called once per frame
@@ -20,10 +20,10 @@ public class frontcheck : MonoBehaviour
 	{
 		if(col.gameObject.name == "front")
 		{
-			isfront = transform.gameObject.name;
+			reachedpoint = transform.gameObject.name;
 		}
 		else
-			isfront = string.Empty;
+			reachedpoint = string.Empty;
 		
 	}
 }

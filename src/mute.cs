@@ -3,7 +3,7 @@ using UnityEngine;
 public class mute : MonoBehaviour {
 	public Texture2D muteTex;
 	public Texture2D unMuteTex;
-	public static bool mute1=false;
+	public static bool muted=false;
 	// Use this for initialization
 	void Start () {
 	}
@@ -13,15 +13,15 @@ public class mute : MonoBehaviour {
 		
 		if(PlayerPrefs.GetString("muteonabt")!="true")
 		{
-			mute1=true;
+			muted=true;
 			AudioListener.volume = 0f;
-			mute_sprite.mee.ChangeTheDamnSprite();
+			mute_sprite.instance.ChangeTheDamnSprite();
 		}
 		else
 		{
-			mute1=false;
+			muted=false;
 			AudioListener.volume = 1f;
-			mute_sprite.mee.ChangeTheDamnSprite();
+			mute_sprite.instance.ChangeTheDamnSprite();
 		}
 	}
 }

@@ -6,12 +6,12 @@ public class mute_sprite : MonoBehaviour {
 	public Sprite sprite1;
 	public Sprite sprite2;
 	public SpriteRenderer spriteRenderer;
-	public static mute_sprite mee;
+	public static mute_sprite instance;
 
 
 	// Use this for initialization
 	void Start () {
-		mee=this;
+		instance=this;
 		spriteRenderer = GetComponent<SpriteRenderer>();
 		if(spriteRenderer.sprite == null) {
 			spriteRenderer.sprite = sprite1;

@@ -53,7 +53,7 @@ public class pausescreen : MonoBehaviour {
 					Time.timeScale = 1;
 					Application.LoadLevel("Menu");
 
-                    if (!mute.mute1)
+                    if (!mute.muted)
                     {
                         AudioListener.volume = 1;
 
@@ -81,7 +81,7 @@ public class pausescreen : MonoBehaviour {
 					Application.LoadLevel(Application.loadedLevel);
                     smooth.showbtns = false;
 					Time.timeScale=1;
-                    if (!mute.mute1)
+                    if (!mute.muted)
                     {
                         AudioListener.volume = 1;
 
@@ -110,7 +110,7 @@ public class pausescreen : MonoBehaviour {
 			JControlledCar.gamepause = false;
 			Time.timeScale=1;
 			gameObject.SetActive(false);
-            if (!mute.mute1)
+            if (!mute.muted)
             {
                 AudioListener.volume = 1;
 
