@@ -38,8 +38,8 @@ public class changetexture : MonoBehaviour
 		
 		Gearbackground.guiTexture.pixelInset = new Rect(-(Screen.width/100), (Screen.width/100), Screen.width/3.4f, (Screen.width/2.7f));
 
-		gearset.guiTexture.texture= Resources.Load("GEARDOWN")as Texture2D;
-		gearset.guiTexture.pixelInset = new Rect(-(Screen.width/100), (Screen.width/100), Screen.width/3.4f, (Screen.width/2.7f));
+		gearset.texture= Resources.Load("GEARDOWN")as Texture2D;
+		gearset.pixelInset = new Rect(-(Screen.width/100), (Screen.width/100), Screen.width/3.4f, (Screen.width/2.7f));
 
 		gear.guiTexture.pixelInset = new Rect(Gearbackground.guiTexture.pixelInset.width/2, Gearbackground.guiTexture.pixelInset.height/1.5f,(Screen.width/20), (Screen.width/20));
 		
@@ -59,7 +59,7 @@ public class changetexture : MonoBehaviour
 		{
 			for(int i=0; i < Input.touchCount ;i++)
 			{
-				if(gearset.guiTexture.HitTest(Input.GetTouch(i).position)&& multitouch.controls.activeInHierarchy)
+				if(gearset.HitTest(Input.GetTouch(i).position)&& multitouch.controls.activeInHierarchy)
 				{
 					if( Input.GetTouch(i).phase == TouchPhase.Began )
 					{
@@ -105,8 +105,8 @@ public class changetexture : MonoBehaviour
 					}
 					if(Input.GetTouch(i).phase == TouchPhase.Canceled )
 					{
-						pos1 = new Vector2(0,0);;
-						pos2 = new Vector2(0,0);;
+						pos1 = new Vector2(0,0);
+						pos2 = new Vector2(0,0);
 					}
 				}
 			}

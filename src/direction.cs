@@ -45,7 +45,7 @@ public class direction : MonoBehaviour {
 	{
 		if(destination1 !=null)
 		{
-			if(destination1.gameObject.activeInHierarchy)
+			if(destination1.activeInHierarchy)
 				enabledest1 = true;
 			else
 				enabledest1 = false;
@@ -53,7 +53,7 @@ public class direction : MonoBehaviour {
 
 		if(destination2 !=null)
 		{
-			if(destination2.gameObject.activeInHierarchy)
+			if(destination2.activeInHierarchy)
 				enabledest2 = true;
 			else
 				enabledest2 = false;
@@ -61,7 +61,7 @@ public class direction : MonoBehaviour {
 
 		if(destination3 !=null)
 		{
-			if(destination3.gameObject.activeInHierarchy)
+			if(destination3.activeInHierarchy)
 				enabledest3 = true;
 			else
 				enabledest3 = false;
@@ -69,7 +69,7 @@ public class direction : MonoBehaviour {
 
 		if(finaldestination !=null)
 		{
-			if(finaldestination.gameObject.activeInHierarchy)
+			if(finaldestination.activeInHierarchy)
 				enablefinaldest = true;
 			else
 				enablefinaldest = false;

@@ -38,8 +38,8 @@ public class flightselection : MonoBehaviour
 		truck1 = GameObject.Find("truck1");
 		truck3 =GameObject.Find("truck3");
 
-		truck1.gameObject.SetActive(true);
-		truck3.gameObject.SetActive(false);
+		truck1.SetActive(true);
+		truck3.SetActive(false);
 	}
 	
 	// Update is called once per frame
@@ -82,8 +82,8 @@ public class flightselection : MonoBehaviour
 		//------f2-------
 		if (f2.GetScreenRect().Contains(position))
 		{
-			truck1.gameObject.SetActive(false);
-			truck3.gameObject.SetActive(true);
+			truck1.SetActive(false);
+			truck3.SetActive(true);
 		
 		}
 	

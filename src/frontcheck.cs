@@ -20,7 +20,7 @@ public class frontcheck : MonoBehaviour
 	{
 		if(col.gameObject.name == "front")
 		{
-			reachedpoint = transform.gameObject.name;
+			reachedpoint = gameObject.name;
 		}
 		else
 			reachedpoint = string.Empty;

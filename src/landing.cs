@@ -12,7 +12,7 @@ public class landing : MonoBehaviour
 	IEnumerator wait(float sec)
 	{
 		yield return new WaitForSeconds(sec);
-		transform.audio.Stop();
+		audio.Stop();
 	}
 
 }

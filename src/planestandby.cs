@@ -12,7 +12,7 @@ public class planestandby : MonoBehaviour
 	{
 		if (JControlledCar.levelcomplete == true )
 		{
-			transform.audio.Stop();
+			audio.Stop();
 		}
 	}
 }

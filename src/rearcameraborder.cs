@@ -9,7 +9,7 @@ public class rearcameraborder : MonoBehaviour
 	{
 		border = GameObject.Find("cameraborder").guiTexture;
 
-		border.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+		border.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 	}
 	
 	// Update is called once per frame

@@ -91,7 +91,6 @@ public class smooth : MonoBehaviour
 
 
 	private bool ViewingPosCheck(Vector3 checkPos) {
-		RaycastHit hit  ;
 		newPos = checkPos;
 		
 		return true ;
