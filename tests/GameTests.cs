@@ -124,7 +124,7 @@ public class GameTests
 		Assert.Equal(new Rect(0, 0, 400, 200), Get("promo").guiTexture.pixelInset);
 		Game.Start("LEVEL1");
 		Run("wait 1");
-		Assert.Equal(new Rect(0, 0, 800, 480), Get("cameraborder").guiTexture.pixelInset);
+		Assert.Equal(new Rect(0, 0, Screen.width, Screen.height), Get("cameraborder").guiTexture.pixelInset);
 	}
 
 	[Fact]
